@@ -69,6 +69,7 @@ public class Application : MonoBehaviour
     
     private void Start()
     {
+        SoundManager.Initialize(_soundSettings);
         SoundManager.PlaySound(SoundDataIDStatic.AMBIENT_MUSIC, true);
     }
 }

@@ -19,6 +19,7 @@ public class RestartBell : MonoBehaviour
     
     public void PlayRingingSound()
     {
+        SoundManager.PlaySound(SoundDataIDStatic.RESTART_BELL_HIT);
     }
 
     /// <summary>

@@ -22,6 +22,7 @@ public class ScreenFader : MonoBehaviour
 
     public void FadeOut()
     {
+        _image.DOFade(0, fadeOutDuration);
     }
 
     /// <summary>

@@ -1,0 +1,9 @@
+/// <summary>
+/// A sheep's state, numbered as the animator's "state" integer.
+/// </summary>
+public enum SheepState
+{
+    Idle,
+    Walk,
+    Hit
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// How a strike changes a sheep's value.
+/// </summary>
+public enum WeaponType
+{
+    SquareRoot
+}

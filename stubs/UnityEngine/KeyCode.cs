@@ -1,0 +1,12 @@
+// Stand-in for UnityEngine.KeyCode: the keys the game reads.
+namespace UnityEngine
+{
+    public enum KeyCode
+    {
+        W,
+        A,
+        S,
+        D,
+        Space
+    }
+}
