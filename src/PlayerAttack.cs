@@ -40,9 +40,8 @@ public class PlayerAttack : MonoBehaviour
 
     void SetHit()
     {
-        // The box is a 2x2x2 cube centred one unit ahead on world +Z and one unit up. It does not
-        // follow the player's rotation.
-        Collider[] hits = Physics.OverlapBox(transform.position + Vector3.forward + Vector3.up, Vector3.one, Quaternion.identity, sheepLayer);
+        // The box is a 2x2x2 cube centred one unit ahead of the player's facing and one unit up.
+        Collider[] hits = Physics.OverlapBox(transform.position + transform.forward + Vector3.up, Vector3.one, Quaternion.identity, sheepLayer);
 
         // Only the first overlap is handled, so one strike affects at most one object.
         if (hits.Length != 0)
