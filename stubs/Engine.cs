@@ -18,7 +18,8 @@ namespace UnityEngine
         private const BindingFlags k_members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         private static readonly List<Timer> s_timers = new List<Timer>();
         private static int s_frame;
-        private static float s_time;
+
+        private static float Now => s_frame * Time.deltaTime;
 
         public static void Reset()
         {
@@ -28,7 +29,6 @@ namespace UnityEngine
             SceneManager.s_active = null;
             s_timers.Clear();
             s_frame = 0;
-            s_time = 0;
             DOTween.s_running.Clear();
         }
 
@@ -53,7 +53,6 @@ namespace UnityEngine
                 Input.s_held = new HashSet<KeyCode>(keys);
                 Input.s_down = i == 0 ? Input.s_held : new HashSet<KeyCode>();
                 s_frame++;
-                s_time = s_frame * Time.deltaTime;
                 foreach (MonoBehaviour behaviour in Loaded<MonoBehaviour>().Where(behaviour => !behaviour._started))
                 {
                     behaviour._started = true;
@@ -62,7 +61,7 @@ namespace UnityEngine
 
                 SendAll("FixedUpdate");
                 SendAll("Update");
-                foreach (Timer timer in s_timers.Where(timer => timer.frame <= s_frame && timer.due <= s_time + 0.0001f).ToList())
+                foreach (Timer timer in s_timers.Where(timer => timer.frame <= s_frame && timer.due <= Now + 0.0001f).ToList())
                 {
                     s_timers.Remove(timer);
                     if (timer.owner == null || timer.owner)
@@ -189,14 +188,14 @@ namespace UnityEngine
 
         internal static Timer Later(MonoBehaviour owner, float delay, Action action)
         {
-            var timer = new Timer { owner = owner, frame = s_frame + 1, due = s_time + delay, action = action };
+            var timer = new Timer { owner = owner, frame = s_frame + 1, due = Now + delay, action = action };
             s_timers.Add(timer);
             return timer;
         }
 
         internal static void StartingIn(Timer timer, long delayMs)
         {
-            timer.due = s_time + delayMs / 1000f;
+            timer.due = Now + delayMs / 1000f;
         }
 
         /// <summary>
