@@ -136,7 +136,7 @@ namespace UnityEngine
 
         private static bool IsLoaded(GameObject gameObject)
         {
-            return gameObject.scene != null && gameObject.scene.isLoaded;
+            return gameObject.scene != null;
         }
 
         private static void SendAll(string message)

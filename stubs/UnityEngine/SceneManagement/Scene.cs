@@ -9,7 +9,5 @@ namespace UnityEngine.SceneManagement
         }
 
         public string name { get; }
-
-        public bool isLoaded { get; internal set; } = true;
     }
 }

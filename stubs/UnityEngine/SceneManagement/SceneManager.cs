@@ -74,7 +74,6 @@ namespace UnityEngine.SceneManagement
                 Engine.Destroy(gameObject);
             }
 
-            scene.isLoaded = false;
             s_loaded.Remove(scene);
             if (s_active == scene)
             {
