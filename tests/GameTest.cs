@@ -33,6 +33,11 @@ public abstract class GameTest : EngineTest
         return Object.FindObjectsOfType<Sheep>();
     }
 
+    protected static string[] Labels()
+    {
+        return Flock().Select(sheep => sheep._textValue.text).ToArray();
+    }
+
     protected static int State(Component component)
     {
         return component.gameObject.GetComponent<Animator>().GetInteger("state");

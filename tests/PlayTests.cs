@@ -89,7 +89,7 @@ public class PlayTests : GameTest
         Play("1");
         Assert.Equal("9", Text("Board"));
         Assert.Equal("101", Text("Total"));
-        Assert.Equal(new[] { "81", "16", "4" }, Flock().Select(sheep => sheep._textValue.text));
+        Assert.Equal(new[] { "81", "16", "4" }, Labels());
     }
 
     [Fact]
@@ -118,7 +118,7 @@ public class PlayTests : GameTest
         Assert.Equal("[sound] RestartBellHit", Sounds().Last());
         Assert.Equal((int)RestartBellState.Strike, State(Find<RestartBell>()));
         Assert.False(struck);
-        Assert.Equal(new[] { "16", "9" }, Flock().Select(sheep => sheep._textValue.text));
+        Assert.Equal(new[] { "16", "9" }, Labels());
         Assert.Equal("25", Text("Total"));
         Play("24");
         Assert.Equal((int)RestartBellState.Strike, State(Find<RestartBell>()));
@@ -153,7 +153,7 @@ public class PlayTests : GameTest
         Play("click StartButton");
         Play("27");
         Assert.Equal("7", Text("Board"));
-        Assert.Equal(new[] { "16", "9" }, Flock().Select(sheep => sheep._textValue.text));
+        Assert.Equal(new[] { "16", "9" }, Labels());
     }
 
     [Fact]
@@ -207,7 +207,7 @@ public class PlayTests : GameTest
 
         Play("menu Reset");
         Assert.False(first);
-        Assert.Equal(new[] { "16", "9" }, Flock().Select(sheep => sheep._textValue.text));
+        Assert.Equal(new[] { "16", "9" }, Labels());
         Play("menu TEST RANDOM POSITIONS");
         Assert.Equal(6, Object.FindObjectsOfType<Transform>().Count(pin => pin.name == "" && pin.parent?.name == "Gameplay"));
         Play("menu Generate");

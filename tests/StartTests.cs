@@ -41,7 +41,7 @@ public class StartTests : GameTest
         StartGame();
 
         Sheep[] flock = Flock();
-        Assert.Equal(new[] { "16", "9" }, flock.Select(sheep => sheep._textValue.text));
+        Assert.Equal(new[] { "16", "9" }, Labels());
         for (int i = 0; i < flock.Length; i++)
         {
             Vector3 position = flock[i].transform.position;
