@@ -111,6 +111,6 @@ public class SheepMove : MonoBehaviour
 
     void OnDrawGizmos()
     {
-        Gizmos.DrawRay(transform.position, new Vector3(Mathf.Cos(angle), 0, Mathf.Tan(angle)));
+        Gizmos.DrawRay(transform.position, transform.forward);
     }
 }
