@@ -10,9 +10,8 @@ public class PlayerInput : MonoBehaviour
     [SerializeField] private PlayerAttack _attack;
 
     public int _vect;
+    int vertical;
     int horizontal;
-    int verticul;
-    int addvect;
 
     void Update()
     {
@@ -37,42 +36,39 @@ public class PlayerInput : MonoBehaviour
         // Opposite keys cancel each other out and give 0 on that axis.
         if (Input.GetKey(KeyCode.W) && Input.GetKey(KeyCode.S))
         {
-            horizontal = 0;
+            vertical = 0;
         }
         else if (Input.GetKey(KeyCode.S))
         {
-            horizontal = 2;
+            vertical = 2;
         }
         else if (Input.GetKey(KeyCode.W))
         {
-            horizontal = 1;
+            vertical = 1;
         }
         else
         {
-            horizontal = 0;
+            vertical = 0;
         }
 
 
         if (Input.GetKey(KeyCode.D) && Input.GetKey(KeyCode.A))
         {
-            verticul = 0;
+            horizontal = 0;
         }
         else if (Input.GetKey(KeyCode.A))
         {
-            verticul = 20;
+            horizontal = 20;
         }
         else if (Input.GetKey(KeyCode.D))
         {
-            verticul = 10;
+            horizontal = 10;
         }
         else
         {
-            verticul = 0;
+            horizontal = 0;
         }
 
-        addvect = horizontal + verticul;
-
-
-        return addvect;
+        return vertical + horizontal;
     }
 }
