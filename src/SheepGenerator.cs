@@ -19,9 +19,9 @@ public class SheepGenerator : MonoBehaviour
     [SerializeField] private StageData[] _stageData;
 
     /// <summary>
-    /// stageCount indexes _stageData and starts at 0, so the first stage is spawned in Start.
+    /// stageIndex indexes _stageData and starts at 0, so the first stage is spawned in Start.
     /// </summary>
-    int stageCount;
+    int stageIndex;
     int targetValue;
     int sheepCount;
     Sheep[] sheeps;
@@ -110,15 +110,15 @@ public class SheepGenerator : MonoBehaviour
     [ContextMenu("Generate")]
     public void SheepGenerate()
     {
-        // On the last stage this signals game clear instead of advancing, and stageCount stays
+        // On the last stage this signals game clear instead of advancing, and stageIndex stays
         // where it is.
-        if (stageCount == _stageData.Length - 1)
+        if (stageIndex == _stageData.Length - 1)
         {
             _applicationChannel.onClearedGame.Invoke();
             return;
         }
 
-        stageCount++;
+        stageIndex++;
 
         Shuffle();
 
@@ -141,7 +141,7 @@ public class SheepGenerator : MonoBehaviour
     {
         _sheeps.Clear();
         // sheepCount must be set before the loop and before the total is read.
-        sheepCount = _stageData[stageCount].sheepStartValue.Length;
+        sheepCount = _stageData[stageIndex].sheepStartValue.Length;
         List<Vector3> positions = GetRandomPositionsInPen(sheepCount);
 
         float scale = 0;
@@ -151,14 +151,14 @@ public class SheepGenerator : MonoBehaviour
             // gameplay container.
             Sheep newSheep = Instantiate(_sheep, positions[i], Quaternion.Euler(0, Random.Range(-180, 180f), 0), _gameplayContainer);
 
-            newSheep.value = _stageData[stageCount].sheepStartValue[i];
+            newSheep.value = _stageData[stageIndex].sheepStartValue[i];
             scale = GetScaleFromValue(newSheep.value);
             newSheep.transform.localScale = new Vector3(scale, scale, scale);
             sheeps[i] = newSheep;
             _sheeps.Add(newSheep);
         }
 
-        targetValue = _stageData[stageCount].targetValue;
+        targetValue = _stageData[stageIndex].targetValue;
 
         _board.ChangeText(targetValue.ToString());
         RefreshSheepTotalValueLabel();
