@@ -60,9 +60,9 @@ public class SheepMove : MonoBehaviour
     {
         // The turn is 0 to 359 degrees and the distance 2 to 9 units, both relative to the current
         // facing.
-        var radRand = Random.Range(0, 360);
+        var randomDegrees = Random.Range(0, 360);
         var distance = Random.Range(2, 10);
-        Vector3 result = Quaternion.Euler(0, radRand, 0) * transform.rotation * Vector3.forward * distance + transform.position;
+        Vector3 result = Quaternion.Euler(0, randomDegrees, 0) * transform.rotation * Vector3.forward * distance + transform.position;
         // The bounds are strict. A rejected point leaves state at Set, so the next step picks
         // again.
         if (result.x < limit_x && -limit_x < result.x && result.z < limit_z && -limit_z < result.z)
