@@ -115,14 +115,14 @@ public class UIManager : MonoBehaviour
     [ContextMenu("CallbackClearGameScreen")]
     private void CallbackClearGameScreen()
     {
-        StartCoroutine("Test");
+        StartCoroutine("ClearGameScreenCoroutine");
     }
 
     /// <summary>
     /// The clear sequence runs as fade in, unload the game scene, show the clear screen, fade out,
     /// wait, then return to the title.
     /// </summary>
-    private IEnumerator Test()
+    private IEnumerator ClearGameScreenCoroutine()
     {
         // The flag turns each callback-based step into something the coroutine can wait on, so the
         // steps stay in order.
