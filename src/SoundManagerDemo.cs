@@ -2,7 +2,7 @@ using UnityEngine;
 using JalveNix.Extension.AudioManager;
 
 /// <summary>
-/// Pressing A plays the ambient track by its raw id, non-looping, with -1 as the third argument.
+/// Pressing A plays the ambient track, non-looping, with -1 as the third argument.
 /// </summary>
 public class SoundManagerDemo : MonoBehaviour
 {
@@ -10,7 +10,7 @@ public class SoundManagerDemo : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.A))
         {
-            SoundManager.PlaySound("AmbientMusic", false, -1f);
+            SoundManager.PlaySound(SoundDataIDStatic.AMBIENT_MUSIC, false, -1f);
         }
     }
 }
